@@ -139,4 +139,15 @@ public class GameTests {
 		frames(31);
 		Assert.Equal(0, count<MonsterAttack>());
 	}
+
+	[Fact]
+	public void GameManagerStartsRoomHeroAndMonsters() {
+		new GameObject("GameManager").AddComponent<GameManager>();
+		frames(3);
+		Assert.Equal(121, count<Tile>());
+		Assert.Equal(40, count<TileWallModel>());
+		Assert.Equal(1, count<Character>());
+		Assert.Equal(3, count<Monster>());
+		foreach(Monster m in Object.FindObjectsOfType(typeof(Monster))) Assert.NotEqual(m.transform.position, m.model.transform.position);
+	}
 }

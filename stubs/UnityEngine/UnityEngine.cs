@@ -72,7 +72,7 @@ public struct Quaternion { internal Vector3 euler; }
 
 public struct Vector3 {
 	public float x, y, z;
-	public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+	public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 	public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
 	public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
 	public static Vector3 operator *(Vector3 a, float f) => new(a.x * f, a.y * f, a.z * f);
@@ -81,7 +81,7 @@ public struct Vector3 {
 
 public struct Color {
 	public float r, g, b, a;
-	public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
+	public Color(float r, float g, float b, float a = 1) => (this.r, this.g, this.b, this.a) = (r, g, b, a);
 	public static Color yellow => new(1, .92f, .016f);
 }
 
@@ -157,7 +157,7 @@ public static class Scene {
 			if (!r.owner.gameObject.active) routines.Remove(r);
 			else if (r.frame < frame && r.wake <= time) { routines.Remove(r); run(r.owner, r.routine); }
 		}
-		var boxes = objects.Where(go => go.active).SelectMany(go => go.components.OfType<BoxCollider>()).Where(b => b.enabled).ToList();
+		var boxes = Object.FindObjectsOfType(typeof(BoxCollider)).Cast<BoxCollider>().Where(b => b.enabled).ToList();
 		var contacts = new HashSet<(Collider, Collider)>();
 		for (int i = 0; i < boxes.Count; i++) for (int j = i + 1; j < boxes.Count; j++) {
 			BoxCollider a = boxes[i], b = boxes[j];

@@ -15,8 +15,7 @@ public class Weapon : MonoBehaviour {
 		weaponObject.name = "WeaponObject";
 		weaponObject.transform.parent = c.model.transform;
 		weaponObject.transform.localPosition = new Vector3(0,1,0);
-		WeaponModel weaponModel = (WeaponModel)weaponObject.AddComponent("WeaponModel");
-		weaponModel.weapon = this;
+		((WeaponModel)weaponObject.AddComponent("WeaponModel")).weapon = this;
 		weaponObject.GetComponent<BoxCollider>().isTrigger = true;
 		weaponObject.SetActive(false);
 	}

@@ -26,13 +26,12 @@ public class Monster : MonoBehaviour {
 		model.monster = this;
 		modelObject.GetComponent<BoxCollider>().isTrigger = true;
 		modelObject.GetComponent<BoxCollider>().size = new Vector3(1,1,10);
-		modelObject.AddComponent(typeof(Rigidbody));
-		modelObject.GetComponent<Rigidbody>().isKinematic = true;
+		modelObject.AddComponent<Rigidbody>().isKinematic = true;
 		model.GetComponent<Renderer>().material.shader = Shader.Find("Transparent/Diffuse");
 		
-		vip1Sound = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		vip1Sound = gameObject.AddComponent<AudioSource>();
 		vip1Sound.clip = Resources.Load("Sounds/vip1", typeof(AudioClip)) as AudioClip;
-		vip2Sound = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		vip2Sound = gameObject.AddComponent<AudioSource>();
 		vip2Sound.clip = Resources.Load("Sounds/vip2", typeof(AudioClip)) as AudioClip;
 		health = 1;
 		moveSpeed = 1;
@@ -48,8 +47,7 @@ public class Monster : MonoBehaviour {
 		}
 	}
 	
-	//Monster3 actions: turn to the hero and walk at it until close. When close, hit it now and then.
-	//Periodically spit at it.
+	//Monster3 actions: turn to the hero and walk at it until close. When close, hit it now and then. Spit now and then.
 	public virtual void act () {
 		turnToHero();
 		if(distanceToHero() > 1) move();
