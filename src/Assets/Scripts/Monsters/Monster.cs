@@ -85,24 +85,27 @@ public class Monster : MonoBehaviour {
 		model.transform.eulerAngles += new Vector3(0,0,Time.deltaTime * 90 * direction * multiplier);
 	}
 	
-	//Move forwards (or backwards) at moveSpeed times the multiplier.
+	//Move forwards at moveSpeed times the multiplier.
 	public virtual void move (float multiplier = 1) {
 		model.transform.position += model.transform.up * moveSpeed * multiplier * Time.deltaTime;
 	}
 	
+	//Move backwards.
 	public virtual void moveBack (float multiplier = 1) {
 		move(-multiplier);
 	}
 	
-	//Move right (or left) at moveSpeed times the multiplier.
+	//Move right at moveSpeed times the multiplier.
 	public virtual void moveRight (float multiplier = 1) {
 		model.transform.position += model.transform.right * moveSpeed * multiplier * Time.deltaTime;
 	}
 	
+	//Move left.
 	public virtual void moveLeft (float multiplier = 1) {
 		moveRight(-multiplier);
 	}
 	
+	//Distance to the hero.
 	public virtual float distanceToHero () {
 		return Vector3.Distance(model.transform.position, hero.model.transform.position);
 	}
