@@ -35,9 +35,8 @@ public class MonsterAttack : MonoBehaviour {
 		transform.position += transform.up * Time.deltaTime * speed;
 		if(traveled >= range) Destroy(gameObject);
 		if(fade){
-			float newA = (1 - traveled / range);
 			Color faded = GetComponent<Renderer>().material.color;
-			faded.a = newA;
+			faded.a = 1 - traveled / range;
 			GetComponent<Renderer>().material.color = faded;
 		}
 		if(home > 0) turnToHero(home);
