@@ -35,10 +35,10 @@ public class Monster4 : Monster {
 	//If you are close to the hero and the hero attacks, move right.
 	//Periodically use spit attack (shoot a projectile towards the hero).
 	public override void act() {
-		float fixposition = 0;		//Keep the monster in the 2D plane. If it wanders far from the hero, the user will not be able to defeat it. This should never happen, but is implemented as a prevention.
-		Vector3 placeholder = model.transform.position;
-		placeholder.z = fixposition;
-		model.transform.position = placeholder;
+		//Keep the monster in the 2D plane. If it wanders far from the hero, the user will not be able to defeat it. This should never happen, but is implemented as a prevention.
+		Vector3 position = model.transform.position;
+		position.z = 0;
+		model.transform.position = position;
 		turnToHero();
 		moveLeft();
 		if(distanceToHero() < 1)	StartCoroutine(flee(moveSpeed,1));
